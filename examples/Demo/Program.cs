@@ -1,10 +1,37 @@
 using System;
+using System.Linq;
 using TALNEDEX.Psharp.Lang;
 using TALNEDEX.Psharp.Predicates;
 
 // Runs the library's predicates through the engine and prints what comes back.
 var engine = new Prolog();
+Term A(string name) => SymbolTerm.makeSymbol(name);
+Term S(string f, params Term[] args) => new StructureTerm(SymbolTerm.makeSymbol(f, args.Length), args);
+Term L(params Term[] items) => items.Reverse().Aggregate(A("[]"), (t, h) => new ListTerm(h, t));
+Term Codes(string s) => L(s.Select(c => (Term)new IntegerTerm(c)).ToArray());
+string Text(Term codes) => new string(codes.ToString().Trim('[', ']').Split(',').Select(c => (char)int.Parse(c)).ToArray());
 
 var x = engine.makeVariable();
 engine.solve(new dollar_toupper_2(new IntegerTerm(98), x, null));
 Console.WriteLine("'$toupper'(98, X): X = " + x);
+
+// Name conversion: the class-name form of a term's name.
+foreach (var t in new[] { S("$compile_pred_with_res", A("a"), A("b"), A("c"), A("d")), S("write", A("x")),
+                          S("C", new IntegerTerm(1), new IntegerTerm(2), new IntegerTerm(3)), S("=..", A("a"), A("b")), new IntegerTerm(12) })
+{
+    x = engine.makeVariable();
+    engine.solve(new dollar_changeName_2(t, x, null));
+    Console.WriteLine("'$change_name'(" + t + ", T): T = " + x);
+}
+x = engine.makeVariable();
+engine.solve(new dollar_changeRestOfFilename_2(Codes("fooBarBaz"), x, null));
+Console.WriteLine("'$change_rest_of_filename'(\"fooBarBaz\", X): X = \"" + Text(x) + "\"");
+
+// Resource look-ups: facts stored by the caller, found in order on backtracking.
+engine.addClause(S("$res_counter", new IntegerTerm(1)));
+engine.addClause(S("$res_counter", new IntegerTerm(2)));
+x = engine.makeVariable();
+for (bool found = engine.solve(new dollar_resCounter_1(x, null)); found; found = engine.next())
+    Console.WriteLine("'$res_counter'(X): X = " + x);
+foreach (var h in new[] { S("p", engine.makeVariable()), engine.makeVariable(), new IntegerTerm(3), S(",", A("a"), A("b")), S("-<>", A("a"), A("b")), A("$x") })
+    Console.WriteLine("'$resource_head'(" + h + "): " + (engine.solve(new dollar_resourceHead_1(h, null)) ? "accepted" : "rejected"));
