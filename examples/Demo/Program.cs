@@ -35,3 +35,21 @@ for (bool found = engine.solve(new dollar_resCounter_1(x, null)); found; found =
     Console.WriteLine("'$res_counter'(X): X = " + x);
 foreach (var h in new[] { S("p", engine.makeVariable()), engine.makeVariable(), new IntegerTerm(3), S(",", A("a"), A("b")), S("-<>", A("a"), A("b")), A("$x") })
     Console.WriteLine("'$resource_head'(" + h + "): " + (engine.solve(new dollar_resourceHead_1(h, null)) ? "accepted" : "rejected"));
+
+// Linear-logic decomposition: the stored resources of a formula, one per branch of a choice.
+var X = engine.makeVariable();
+var Y = engine.makeVariable();
+foreach (var f in new[] { S("-<>", A("p"), A("q")), S("forall", S("\\", X, S("-<>", S("p", X), S("q", X, Y)))),
+                          S("-<>", A("a"), S("&", A("b"), A("c"))), S("=>", A("a"), A("h")) })
+{
+    var r = engine.makeVariable();
+    for (bool found = engine.solve(new dollar_decomp__S_2(f, r, null)); found; found = engine.next())
+        Console.WriteLine("'$decomp_S'(" + f + ", R): R = " + r);
+}
+foreach (var type in new[] { "int", "var" })
+{
+    var p = engine.makeVariable();
+    var list = L(engine.makeVariable(), new IntegerTerm(1), A("foo"), S("f", A("a")), L(A("a")));
+    engine.solve(new dollar_selectType_4(list, A(type), new IntegerTerm(1), p, null));
+    Console.WriteLine("'$select_type'(" + list + ", " + type + ", 1, P): P = " + p);
+}
