@@ -53,3 +53,16 @@ foreach (var type in new[] { "int", "var" })
     engine.solve(new dollar_selectType_4(list, A(type), new IntegerTerm(1), p, null));
     Console.WriteLine("'$select_type'(" + list + ", " + type + ", 1, P): P = " + p);
 }
+
+// Body translation and builtin precompilation: the goal lists that compiled code is built from.
+var level = engine.makeVariable();
+var body = S(",", S("p", X), S(",", A("!"), S(";", S("->", S(">", X, new IntegerTerm(1)), A("q")), A("r"))));
+var goals = engine.makeVariable();
+engine.solve(new dollar_transBody_4(body, level, goals, A("[]"), null));
+Console.WriteLine("'$trans_body'(" + body + ", L, Goals, []): Goals = " + goals);
+foreach (var g in new[] { S("is", X, S("-", S("+", engine.makeVariable(), engine.makeVariable()), new IntegerTerm(1))), S("=", X, Y), S("atom", X), S("foo", X) })
+{
+    goals = engine.makeVariable();
+    bool ok = engine.solve(new dollar_precompileBuiltin_3(g, goals, A("[]"), null));
+    Console.WriteLine("'$precompile_builtin'(" + g + ", Goals, []): " + (ok ? "Goals = " + goals : "fails"));
+}

@@ -34,7 +34,7 @@ namespace TALNEDEX.Psharp.Lang
     public class VariableTerm : Term
     {
         static int counter;
-        readonly int id = System.Threading.Interlocked.Increment(ref counter);
+        internal readonly int id = System.Threading.Interlocked.Increment(ref counter);
         internal Term val;
 
         public override Term dereference() { return val == null ? this : val.dereference(); }
