@@ -66,3 +66,4 @@ foreach (var g in new[] { S("is", X, S("-", S("+", engine.makeVariable(), engine
     bool ok = engine.solve(new dollar_precompileBuiltin_3(g, goals, A("[]"), null));
     Console.WriteLine("'$precompile_builtin'(" + g + ", Goals, []): " + (ok ? "Goals = " + goals : "fails"));
 }
+

@@ -107,10 +107,9 @@ namespace TALNEDEX.Psharp.Predicates
             return code;
         }
 
-        /// <summary>Runs a step of the translation on an engine of its own, whose bindings stay.</summary>
         bool compile(Predicate step)
         {
-            return new Prolog { output = engine.output }.solve(step);
+            return Builtin.once(step, engine.output);
         }
 
         static readonly Dictionary<string, Type> classes = new Dictionary<string, Type>();
@@ -126,11 +125,10 @@ namespace TALNEDEX.Psharp.Predicates
                 code = new dollar_call_1(goal, code);
                 return true;
             }
-            Term renamed = engine.makeVariable();
-            if (!compile(new dollar_changeName_2(goal, renamed, null)) || renamed.isVariable()) return false;
-            var s = renamed.dereference() as StructureTerm;
+            var s = goal as StructureTerm;
             Term[] args = s != null ? s.args : new Term[0];
-            string name = "TALNEDEX.Psharp.Predicates." + (s != null ? s.functor.name : renamed.ToString()) + "_" + args.Length;
+            Term f = s != null ? SymbolTerm.makeSymbol(s.functor.name) : goal;
+            string name = "TALNEDEX.Psharp.Predicates." + dollar_createClassName_2.of(f, args.Length);
             Type type;
             lock (classes)
                 if (!classes.TryGetValue(name, out type))

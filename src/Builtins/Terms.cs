@@ -349,6 +349,15 @@ namespace TALNEDEX.Psharp.Predicates
             return args;
         }
 
+        /// <summary>
+        /// Runs goal to its first solution on an engine of its own, as a compile-time step does;
+        /// the bindings it makes stay.
+        /// </summary>
+        internal static bool once(Predicate goal, System.IO.TextWriter output)
+        {
+            return new Prolog { output = output ?? System.Console.Out }.solve(goal);
+        }
+
         /// <summary>The items of a proper list, or null for anything else.</summary>
         internal static List<Term> listItems(Term t)
         {
