@@ -67,3 +67,29 @@ foreach (var g in new[] { S("is", X, S("-", S("+", engine.makeVariable(), engine
     Console.WriteLine("'$precompile_builtin'(" + g + ", Goals, []): " + (ok ? "Goals = " + goals : "fails"));
 }
 
+// Clause compilation and the C# writer: the C# source of a predicate, compiled from its clauses
+// by '$compile_pred_with_res' into instructions and written by '$write_cs'.
+Term Clause(Term head, Term body) => S(":-", head, body);
+void Compile(string name, int arity, params Term[] clauses)
+{
+    var code = engine.makeVariable();
+    var fn = S("/", A(name), new IntegerTerm(arity));
+    Console.WriteLine("\n// '$compile_pred_with_res'(Clauses, " + fn + ", Code, [end_file]), written with '$write_cs':");
+    engine.solve(new dollar_compilePredWithRes_4(L(clauses), fn, code, L(A("end_file")),
+                 new dollar_writeCs_2(A("user_output"), new ListTerm(A("begin_file"), code), null)));
+}
+Term[] Vars(int n) => Enumerable.Range(0, n).Select(_ => (Term)engine.makeVariable()).ToArray();
+var v = Vars(3);
+Compile("$toupper", 2, Clause(S("$toupper", v[0], v[1]), S(",", S("is", v[2], S("-", v[0], new IntegerTerm(97))), S("is", v[1], S("+", v[2], new IntegerTerm(65))))));
+var w = Vars(6);
+var u = Vars(5);
+Compile("$select_type", 4,
+    Clause(S("$select_type", A("[]"), engine.makeVariable(), engine.makeVariable(), A("[]")), A("!")),
+    Clause(S("$select_type", new ListTerm(w[0], w[1]), w[2], w[3], new ListTerm(w[3], w[4])),
+           S(",", S("$match_type", w[0], w[2]), S(",", A("!"), S(",", S("is", w[5], S("+", w[3], new IntegerTerm(1))), S("$select_type", w[1], w[2], w[5], w[4]))))),
+    Clause(S("$select_type", new ListTerm(engine.makeVariable(), u[0]), u[1], u[2], u[3]), S(",", S("is", u[4], S("+", u[2], new IntegerTerm(1))), S("$select_type", u[0], u[1], u[4], u[3]))));
+var a = Vars(5);
+Compile("app", 3, Clause(S("app", A("[]"), a[0], a[0]), A("true")), Clause(S("app", new ListTerm(a[1], a[2]), a[3], new ListTerm(a[1], a[4])), S("app", a[2], a[3], a[4])));
+Console.WriteLine();
+var bad = Clause(A("p"), new IntegerTerm(3));
+engine.solve(new dollar_compileClause_5(bad, engine.makeVariable(), engine.makeVariable(), engine.makeVariable(), A("[]"), null));
