@@ -108,15 +108,11 @@ namespace TALNEDEX.Psharp.Predicates
         public dollar_compileChunks_4() { }
         public override void setArgument(Term[] args, Predicate cont) { arg1 = args[0]; arg2 = args[1]; arg3 = args[2]; arg4 = args[3]; this.cont = cont; }
 
-        readonly Dictionary<Term, Term> vars = new Dictionary<Term, Term>();
-        readonly List<Term> args = new List<Term>(), temps = new List<Term>(), code = new List<Term>(), terms = new List<Term>();
-        int x, y;
-
         public override Predicate exec()
         {
             List<Term> instrs = Builtin.listItems(arg1);
             if (instrs == null) return engine.fail();
-            var c = new dollar_compileChunks_4();
+            var c = new Chunks();
             var goals = new List<Term>();
             foreach (Term i in instrs.Select(t => t.dereference()))
             {
@@ -136,91 +132,99 @@ namespace TALNEDEX.Psharp.Predicates
             return alloc.unify(arg2, engine.trail) && Builtin.list(c.code, arg4).unify(arg3, engine.trail) ? cont : engine.fail();
         }
 
-        /// <summary>The code that matches the term t of the head with the register reg.</summary>
-        void get(Term t, Term reg)
-        {
-            t = t.dereference();
-            if (t.isVariable())
-            {
-                if (vars.TryGetValue(t, out Term seen)) code.Add(Compiling.make("unify", reg, seen));
-                else vars[t] = reg;
-            }
-            else if (ground(t)) code.Add(Compiling.make("unify", term(t), reg));
-            else if (t is ListTerm l)
-            {
-                Term car = temp(), cdr = temp();
-                code.Add(Compiling.make("get_list", reg, car, cdr));
-                get(l.car, car);
-                get(l.cdr, cdr);
-            }
-            else
-            {
-                var s = (StructureTerm)t;
-                Term[] regs = s.args.Select(a => temp()).ToArray();
-                code.Add(Compiling.make("get_str", reg, functor(s), Builtin.list(regs)));
-                for (int i = 0; i < regs.Length; i++) get(s.args[i], regs[i]);
-            }
-        }
-
-        /// <summary>The register that holds the term t of a goal, with the code that builds it.</summary>
-        Term put(Term t)
-        {
-            t = t.dereference();
-            if (t.isVariable())
-            {
-                if (vars.TryGetValue(t, out Term seen)) return seen;
-                Term v = vars[t] = Compiling.reg("x", ++x);
-                code.Add(Compiling.make("put_var", v));
-                return v;
-            }
-            if (ground(t)) return term(t);
-            Term r;
-            if (t is ListTerm l)
-            {
-                Term car = put(l.car), cdr = put(l.cdr);
-                code.Add(Compiling.make("put_list", car, cdr, r = Compiling.reg("x", ++x)));
-                return r;
-            }
-            var s = (StructureTerm)t;
-            Term args = Builtin.list(s.args.Select(put).ToList()), h = Compiling.reg("y", ++y);
-            code.Add(Compiling.make("put_str_args", args, h));
-            code.Add(Compiling.make("put_str", functor(s), h, r = Compiling.reg("x", ++x)));
-            return r;
-        }
-
-        /// <summary>The goal with registers for its arguments.</summary>
-        Term goal(Term g)
-        {
-            g = g.dereference();
-            return g is StructureTerm s ? new StructureTerm(s.functor, s.args.Select(put).ToArray()) : g;
-        }
-
-        Term temp()
-        {
-            Term r = Compiling.reg("x", ++x);
-            temps.Add(r);
-            return r;
-        }
-
-        /// <summary>A static register, not yet named, for a constant or a ground term.</summary>
-        Term term(Term t)
-        {
-            Term r = new VariableTerm();
-            terms.Add(Compiling.make("term", t, r));
-            return r;
-        }
-
-        Term functor(StructureTerm s)
-        {
-            Term r = new VariableTerm();
-            terms.Add(Compiling.make("func", Compiling.make("/", SymbolTerm.makeSymbol(s.functor.name), new IntegerTerm(s.args.Length)), r));
-            return r;
-        }
-
-        static bool ground(Term t) { return dollar_freeVariables_2.variables(t, new List<Term>()).Count == 0; }
-
         public override int arity() { return 4; }
         public override string ToString() { return "$compile_chunks(" + arg1 + ", " + arg2 + ", " + arg3 + ", " + arg4 + ")"; }
+
+        /// <summary>The code of one clause as it is made: its registers, statements and static terms.</summary>
+        sealed class Chunks
+        {
+            internal readonly Dictionary<Term, Term> vars = new Dictionary<Term, Term>();
+            internal readonly List<Term> args = new List<Term>(), temps = new List<Term>(), code = new List<Term>(), terms = new List<Term>();
+            int x, y;
+
+            /// <summary>The code that matches the term t of the head with the register reg.</summary>
+            internal void get(Term t, Term reg)
+            {
+                t = t.dereference();
+                if (t.isVariable())
+                {
+                    if (vars.TryGetValue(t, out Term seen)) code.Add(Compiling.make("unify", reg, seen));
+                    else vars[t] = reg;
+                }
+                else if (ground(t)) code.Add(Compiling.make("unify", term(t), reg));
+                else if (t is ListTerm l)
+                {
+                    Term car = temp(), cdr = temp();
+                    code.Add(Compiling.make("get_list", reg, car, cdr));
+                    get(l.car, car);
+                    get(l.cdr, cdr);
+                }
+                else
+                {
+                    var s = (StructureTerm)t;
+                    Term[] regs = s.args.Select(a => temp()).ToArray();
+                    code.Add(Compiling.make("get_str", reg, functor(s), Builtin.list(regs)));
+                    for (int i = 0; i < regs.Length; i++) get(s.args[i], regs[i]);
+                }
+            }
+
+            /// <summary>The register that holds the term t of a goal, with the code that builds it.</summary>
+            Term put(Term t)
+            {
+                t = t.dereference();
+                if (t.isVariable())
+                {
+                    if (vars.TryGetValue(t, out Term seen)) return seen;
+                    Term v = vars[t] = Compiling.reg("x", ++x);
+                    code.Add(Compiling.make("put_var", v));
+                    return v;
+                }
+                if (ground(t)) return term(t);
+                Term r;
+                if (t is ListTerm l)
+                {
+                    Term car = put(l.car), cdr = put(l.cdr);
+                    code.Add(Compiling.make("put_list", car, cdr, r = Compiling.reg("x", ++x)));
+                    return r;
+                }
+                var s = (StructureTerm)t;
+                Term args = Builtin.list(s.args.Select(put).ToList()), h = Compiling.reg("y", ++y);
+                code.Add(Compiling.make("put_str_args", args, h));
+                code.Add(Compiling.make("put_str", functor(s), h, r = Compiling.reg("x", ++x)));
+                return r;
+            }
+
+            /// <summary>The goal with registers for its arguments.</summary>
+            internal Term goal(Term g)
+            {
+                g = g.dereference();
+                return g is StructureTerm s ? new StructureTerm(s.functor, s.args.Select(put).ToArray()) : g;
+            }
+
+            Term temp()
+            {
+                Term r = Compiling.reg("x", ++x);
+                temps.Add(r);
+                return r;
+            }
+
+            /// <summary>A static register, not yet named, for a constant or a ground term.</summary>
+            Term term(Term t)
+            {
+                Term r = new VariableTerm();
+                terms.Add(Compiling.make("term", t, r));
+                return r;
+            }
+
+            Term functor(StructureTerm s)
+            {
+                Term r = new VariableTerm();
+                terms.Add(Compiling.make("func", Compiling.make("/", SymbolTerm.makeSymbol(s.functor.name), new IntegerTerm(s.args.Length)), r));
+                return r;
+            }
+
+            static bool ground(Term t) { return dollar_freeVariables_2.variables(t, new List<Term>()).Count == 0; }
+        }
     }
 
     /// <summary>
@@ -271,15 +275,11 @@ namespace TALNEDEX.Psharp.Predicates
         public dollar_genStaticTerms_5() { }
         public override void setArgument(Term[] args, Predicate cont) { arg1 = args[0]; arg2 = args[1]; arg3 = args[2]; arg4 = args[3]; arg5 = args[4]; this.cont = cont; }
 
-        readonly List<(Term term, Term reg)> declared = new List<(Term, Term)>();
-        readonly List<Term> decls = new List<Term>();
-        int n;
-
         public override Predicate exec()
         {
             List<Term> grounds = Builtin.listItems(arg1);
             if (grounds == null) return engine.fail();
-            var g = new dollar_genStaticTerms_5();
+            var g = new Statics();
             foreach (StructureTerm t in grounds.Select(t => t.dereference()))
             {
                 Term reg = t.functor.name == "func" ? g.functor(t.args[0]) : g.declare(t.args[0]);
@@ -288,37 +288,45 @@ namespace TALNEDEX.Psharp.Predicates
             return arg2.unify(arg3, engine.trail) && Builtin.list(g.decls, arg5).unify(arg4, engine.trail) ? cont : engine.fail();
         }
 
-        Term declare(Term t)
+        /// <summary>The static registers named so far, of terms and of functors, and their declarations.</summary>
+        sealed class Statics
         {
-            t = t.dereference();
-            var seen = declared.FirstOrDefault(d => !d.term.isStructure() == !t.isStructure() && Builtin.compare(d.term, t) == 0 && d.reg.ToString()[0] == 's');
-            if (seen.reg != null) return seen.reg;
-            Term r;
-            if (t is ListTerm l)
-            {
-                Term car = declare(l.car), cdr = declare(l.cdr);
-                decls.Add(Compiling.make("put_static_list", car, cdr, r = Compiling.reg("s", ++n)));
-            }
-            else if (t is StructureTerm s)
-            {
-                Term f = functor(Compiling.make("/", SymbolTerm.makeSymbol(s.functor.name), new IntegerTerm(s.args.Length)));
-                Term args = Builtin.list(s.args.Select(declare).ToList()), h = Compiling.reg("h", ++n);
-                decls.Add(Compiling.make("put_static_str_args", args, h));
-                decls.Add(Compiling.make("put_static_str", f, h, r = Compiling.reg("s", ++n)));
-            }
-            else decls.Add(Compiling.make(t is IntegerTerm ? "put_static_int" : "put_static_con", t, r = Compiling.reg("s", ++n)));
-            declared.Add((t, r));
-            return r;
-        }
+            readonly List<(Term term, Term reg)> terms = new List<(Term, Term)>(), functors = new List<(Term, Term)>();
+            internal readonly List<Term> decls = new List<Term>();
+            int n;
 
-        Term functor(Term fn)
-        {
-            var seen = declared.FirstOrDefault(d => Builtin.compare(d.term, fn) == 0 && d.reg.ToString()[0] == 'f');
-            if (seen.reg != null) return seen.reg;
-            Term r = Compiling.reg("f", ++n);
-            decls.Add(Compiling.make("put_static_func", fn, r));
-            declared.Add((fn.dereference(), r));
-            return r;
+            internal Term declare(Term t)
+            {
+                t = t.dereference();
+                var seen = terms.FirstOrDefault(d => Builtin.compare(d.term, t) == 0);
+                if (seen.reg != null) return seen.reg;
+                Term r;
+                if (t is ListTerm l)
+                {
+                    Term car = declare(l.car), cdr = declare(l.cdr);
+                    decls.Add(Compiling.make("put_static_list", car, cdr, r = Compiling.reg("s", ++n)));
+                }
+                else if (t is StructureTerm s)
+                {
+                    Term f = functor(Compiling.make("/", SymbolTerm.makeSymbol(s.functor.name), new IntegerTerm(s.args.Length)));
+                    Term args = Builtin.list(s.args.Select(declare).ToList()), h = Compiling.reg("h", ++n);
+                    decls.Add(Compiling.make("put_static_str_args", args, h));
+                    decls.Add(Compiling.make("put_static_str", f, h, r = Compiling.reg("s", ++n)));
+                }
+                else decls.Add(Compiling.make(t is IntegerTerm ? "put_static_int" : "put_static_con", t, r = Compiling.reg("s", ++n)));
+                terms.Add((t, r));
+                return r;
+            }
+
+            internal Term functor(Term fn)
+            {
+                var seen = functors.FirstOrDefault(d => Builtin.compare(d.term, fn) == 0);
+                if (seen.reg != null) return seen.reg;
+                Term r = Compiling.reg("f", ++n);
+                decls.Add(Compiling.make("put_static_func", fn, r));
+                functors.Add((fn, r));
+                return r;
+            }
         }
 
         public override int arity() { return 5; }
@@ -371,18 +379,16 @@ namespace TALNEDEX.Psharp.Predicates
         public override void setArgument(Term[] args, Predicate cont) { arg1 = args[0]; arg2 = args[1]; arg3 = args[2]; arg4 = args[3]; this.cont = cont; }
 
         static readonly string[] kinds = { "var", "int", "con", "str", "lis" };
-        readonly List<Term> statics = new List<Term>(), chains = new List<Term>();
-        Term fn;
 
         public override Predicate exec()
         {
             List<Term> clauses = Builtin.listItems(arg1);
             Term[] p = Builtin.args(engine, arg2, dollar_createClassName_2.slash);
-            if (clauses == null || !(p[1].dereference() is IntegerTerm n)) return engine.fail();
+            if (clauses == null || p == null || !(p[1].dereference() is IntegerTerm n)) return engine.fail();
             var code = new List<Term>();
             if (clauses.Count != 1)
             {
-                var root = new dollar_generateRootWithRes_4 { fn = arg2 };
+                var root = new Root(arg2);
                 var all = Enumerable.Range(1, clauses.Count).ToList();
                 Term dispatch;
                 if (clauses.Count == 0) dispatch = Compiling.make("cs_code", SymbolTerm.makeSymbol("        return engine.fail();"));
@@ -410,36 +416,45 @@ namespace TALNEDEX.Psharp.Predicates
             return Builtin.list(code, arg4).unify(arg3, engine.trail) ? cont : engine.fail();
         }
 
-        Term label(Term k) { return Compiling.make("+", fn, k); }
-
-        Term step(string name, int j) { return label(SymbolTerm.makeSymbol(j == 0 ? name : name + "_" + j)); }
-
-        /// <summary>Where a call of this kind goes: fail/0, the one clause it can match, or the first of a chain.</summary>
-        Term target(string name, List<int> tried)
+        /// <summary>The static instances and dispatch classes of the class of F/N, as they are made.</summary>
+        sealed class Root
         {
-            if (tried.Count == 0)
-            {
-                Term fail = Compiling.make("/", SymbolTerm.makeSymbol("fail"), new IntegerTerm(0));
-                if (!statics.Any(l => Builtin.compare(l, fail) == 0)) statics.Insert(0, fail);
-                return fail;
-            }
-            if (tried.Count == 1) return label(new IntegerTerm(tried[0]));
-            for (int j = 0; j < tried.Count; j++)
-            {
-                statics.Add(step(name, j));
-                chains.Add(Compiling.make(":", step(name, j), Builtin.nil));
-                chains.Add(Compiling.make("exec_method", fn, Builtin.list(new[] { Builtin.nil, Builtin.nil }), ((StructureTerm)step(name, j)).args[1],
-                    Builtin.list(new[] { choice(name, tried, j) })));
-            }
-            return step(name, 0);
-        }
+            internal readonly List<Term> statics = new List<Term>(), chains = new List<Term>();
+            readonly Term fn;
+            internal Root(Term fn) { this.fn = fn; }
 
-        /// <summary>The choice of step j of a chain: try the first clause, retry the next ones, trust the last.</summary>
-        Term choice(string name, List<int> tried, int j)
-        {
-            Term clause = label(new IntegerTerm(tried[j]));
-            if (j == tried.Count - 1) return Compiling.make("trust", clause);
-            return Compiling.make(j == 0 ? "try" : "retry", clause, step(name, j + 1));
+            internal Term label(Term k) { return Compiling.make("+", fn, k); }
+
+            static Term key(string name, int j) { return SymbolTerm.makeSymbol(j == 0 ? name : name + "_" + j); }
+
+            Term step(string name, int j) { return label(key(name, j)); }
+
+            /// <summary>Where a call of this kind goes: fail/0, the one clause it can match, or the first of a chain.</summary>
+            internal Term target(string name, List<int> tried)
+            {
+                if (tried.Count == 0)
+                {
+                    Term fail = Compiling.make("/", SymbolTerm.makeSymbol("fail"), new IntegerTerm(0));
+                    if (!statics.Any(l => Builtin.compare(l, fail) == 0)) statics.Insert(0, fail);
+                    return fail;
+                }
+                if (tried.Count == 1) return label(new IntegerTerm(tried[0]));
+                for (int j = 0; j < tried.Count; j++)
+                {
+                    statics.Add(step(name, j));
+                    chains.Add(Compiling.make(":", step(name, j), Builtin.nil));
+                    chains.Add(Compiling.make("exec_method", fn, Builtin.list(new[] { Builtin.nil, Builtin.nil }), key(name, j), Builtin.list(new[] { choice(name, tried, j) })));
+                }
+                return step(name, 0);
+            }
+
+            /// <summary>The choice of step j of a chain: try the first clause, retry the next ones, trust the last.</summary>
+            internal Term choice(string name, List<int> tried, int j)
+            {
+                Term clause = label(new IntegerTerm(tried[j]));
+                if (j == tried.Count - 1) return Compiling.make("trust", clause);
+                return Compiling.make(j == 0 ? "try" : "retry", clause, step(name, j + 1));
+            }
         }
 
         /// <summary>The kind of the first head argument of a clause (H :- B).</summary>
