@@ -76,12 +76,7 @@ namespace TALNEDEX.Psharp.Predicates
             var instrs = new List<Term>();
             Term[] args = head is StructureTerm s ? s.args : new Term[0];
             for (int i = 0; i < args.Length; i++) instrs.Add(Compiling.make("get", args[i], Compiling.reg("a", i + 1)));
-            foreach (Term g in goals)
-            {
-                Term runtime = engine.makeVariable();
-                var steps = Builtin.once(new dollar_precompileBuiltin_3(g, runtime, Builtin.nil, null), engine.output) ? Builtin.listItems(runtime) : new List<Term> { g };
-                instrs.AddRange(steps.Select(r => Compiling.make("call", r)));
-            }
+            foreach (Term g in goals) instrs.AddRange(dollar_precompileBuiltin_3.runtime(g, engine.output).Select(r => Compiling.make("call", r)));
             return Builtin.list(instrs).unify(arg3, engine.trail) ? cont : engine.fail();
         }
 

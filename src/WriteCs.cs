@@ -470,9 +470,8 @@ namespace TALNEDEX.Psharp.Predicates {
             if (name == null || !(z[1].dereference() is IntegerTerm n)) return engine.fail();
             cont = engine.cont;
             Term s = engine.aregs[1].dereference();
-            string text = quote(z[0].dereference().ToString());
-            text = text.Substring(0, text.Length - 1);
-            text += n.value == 0 ? "\"" : "(\" + " + string.Join(" + \", \" + ", Enumerable.Range(1, n.value).Select(i => "arg" + i)) + " + \")\"";
+            string f = z[0].dereference().ToString();
+            string text = n.value == 0 ? quote(f) : quote(f + "(") + " + " + string.Join(" + \", \" + ", Enumerable.Range(1, n.value).Select(i => "arg" + i)) + " + \")\"";
             Predicate p2 = line(s, 4, "public override string ToString() { return " + text + "; }", cont);
             Predicate p1 = line(s, 4, "public override int arity() { return " + n.value + "; }", p2);
             p1 = new dollar_writeCs_2(s, new StructureTerm(f4, new Term[] { y[0] }), p1);
@@ -531,7 +530,8 @@ namespace TALNEDEX.Psharp.Predicates {
 
         public override Predicate exec() {
             Term[] x = instruction(f1);
-            return x == null ? engine.fail() : lines(8, "return engine.trust(" + dollar_createPredName_2.of(x[0]) + ");");
+            string name = x == null ? null : dollar_createPredName_2.of(x[0]);
+            return name == null ? engine.fail() : lines(8, "return engine.trust(" + name + ");");
         }
     }
 
@@ -561,7 +561,8 @@ namespace TALNEDEX.Psharp.Predicates {
 
         public override Predicate exec() {
             Term[] x = instruction(f1);
-            return x == null ? engine.fail() : lines(4, "internal static readonly Predicate " + dollar_createPredName_2.of(x[0]) + " = new " + dollar_createPredName_2.of(x[0]) + "();");
+            string name = x == null ? null : dollar_createPredName_2.of(x[0]);
+            return name == null ? engine.fail() : lines(4, "internal static readonly Predicate " + name + " = new " + name + "();");
         }
     }
 
@@ -687,8 +688,7 @@ namespace TALNEDEX.Psharp.Predicates {
             Term[] x = instruction(f1);
             Term g = x == null ? null : x[0].dereference();
             Term[] args = g is StructureTerm s ? s.args : new Term[0];
-            string name = g is StructureTerm s2 ? dollar_createClassName_2.of(SymbolTerm.makeSymbol(s2.functor.name), args.Length)
-                : g is SymbolTerm ? dollar_createClassName_2.of(g, 0) : null;
+            string name = g == null ? null : dollar_createClassName_2.ofGoal(g);
             return name == null ? engine.fail() : lines(8, "Predicate " + reg(x[2]) + " = new " + name + "(" + regs(args.Append(x[1])) + ");");
         }
     }

@@ -77,10 +77,13 @@ namespace TALNEDEX.Psharp.Predicates
         internal static readonly SymbolTerm res = SymbolTerm.makeSymbol("$res", 2);
         internal static readonly SymbolTerm slash = SymbolTerm.makeSymbol("/", 2);
 
-        /// <summary>The class name of a goal's name and arity; null when the name has none.</summary>
-        internal static string of(Term name, int arity)
+        /// <summary>The class name of a goal's name and arity; null for a goal that has none.</summary>
+        internal static string ofGoal(Term goal)
         {
-            return of(new StructureTerm(slash, new[] { name, new IntegerTerm(arity) }));
+            goal = goal.dereference();
+            Term name = goal is StructureTerm s ? SymbolTerm.makeSymbol(s.functor.name) : goal;
+            int arity = goal is StructureTerm g ? g.args.Length : 0;
+            return name is SymbolTerm ? of(new StructureTerm(slash, new[] { name, new IntegerTerm(arity) })) : null;
         }
 
         /// <summary>The class name of F/N; null for anything else.</summary>

@@ -60,6 +60,14 @@ namespace TALNEDEX.Psharp.Predicates
             return "$precompile_builtin(" + this.arg1 + ", " + this.arg2 + ", " + this.arg3 + ")";
         }
 
+        /// <summary>The runtime goals of a goal: those of the table for a builtin, else the goal itself.</summary>
+        internal static System.Collections.Generic.List<Term> runtime(Term goal, System.IO.TextWriter output)
+        {
+            Term goals = new VariableTerm();
+            return Builtin.once(new dollar_precompileBuiltin_3(goal, goals, Builtin.nil, null), output)
+                ? Builtin.listItems(goals) : new System.Collections.Generic.List<Term> { goal };
+        }
+
         protected static Term goal(string name, params Term[] args)
         {
             return new StructureTerm(SymbolTerm.makeSymbol(name, args.Length), args);

@@ -95,21 +95,15 @@ namespace TALNEDEX.Psharp.Predicates
             }
             engine.setB0();
             Term goals = engine.makeVariable();
-            if (!compile(new dollar_transBody_4(goal, new IntegerTerm(engine.getB0()), goals, Builtin.nil, null))) return engine.fail();
+            if (!Builtin.once(new dollar_transBody_4(goal, new IntegerTerm(engine.getB0()), goals, Builtin.nil, null), engine.output)) return engine.fail();
             Predicate code = cont;
             foreach (Term g in Enumerable.Reverse(Builtin.listItems(goals)))
             {
-                Term runtime = engine.makeVariable();
-                var steps = compile(new dollar_precompileBuiltin_3(g, runtime, Builtin.nil, null)) ? Builtin.listItems(runtime) : new List<Term> { g };
+                var steps = dollar_precompileBuiltin_3.runtime(g, engine.output);
                 for (int i = steps.Count - 1; i >= 0; i--)
                     if (!resolve(steps[i].dereference(), ref code)) return engine.fail();
             }
             return code;
-        }
-
-        bool compile(Predicate step)
-        {
-            return Builtin.once(step, engine.output);
         }
 
         static readonly Dictionary<string, Type> classes = new Dictionary<string, Type>();
@@ -125,10 +119,8 @@ namespace TALNEDEX.Psharp.Predicates
                 code = new dollar_call_1(goal, code);
                 return true;
             }
-            var s = goal as StructureTerm;
-            Term[] args = s != null ? s.args : new Term[0];
-            Term f = s != null ? SymbolTerm.makeSymbol(s.functor.name) : goal;
-            string name = "TALNEDEX.Psharp.Predicates." + dollar_createClassName_2.of(f, args.Length);
+            Term[] args = goal is StructureTerm s ? s.args : new Term[0];
+            string name = "TALNEDEX.Psharp.Predicates." + dollar_createClassName_2.ofGoal(goal);
             Type type;
             lock (classes)
                 if (!classes.TryGetValue(name, out type))
