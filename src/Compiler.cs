@@ -452,10 +452,10 @@ namespace TALNEDEX.Psharp.Predicates
             }
         }
 
-        /// <summary>The kind of the first head argument of a clause (H :- B).</summary>
+        /// <summary>The kind of the first head argument of a clause (H :- B), or of a fact H, which '$compile_clause' reports.</summary>
         static string kind(Term clause)
         {
-            Term head = ((StructureTerm)clause.dereference()).args[0].dereference();
+            Term head = Prolog.headOf(clause);
             Term a = ((StructureTerm)head).args[0].dereference();
             return a.isVariable() ? "var" : a is IntegerTerm ? "int" : a is SymbolTerm ? "con" : a.isList() ? "lis" : "str";
         }

@@ -101,7 +101,7 @@ namespace TALNEDEX.Psharp.Predicates {
 			// anything else fails.
 			if (a2.isList()) {
 				t15 = ((TALNEDEX.Psharp.Lang.ListTerm)a2).car;
-				t16 = ((TALNEDEX.Psharp.Lang.ListTerm)a2).cdr;
+				t16 = ((TALNEDEX.Psharp.Lang.ListTerm)a2).cdr.dereference();
 			} else if (a2.isVariable()) {
 				t15 = engine.makeVariable();
 				t16 = engine.makeVariable();
@@ -115,7 +115,7 @@ namespace TALNEDEX.Psharp.Predicates {
 			TALNEDEX.Psharp.Lang.Term t18;
 			if (t16.isList()) {
 				t17 = ((TALNEDEX.Psharp.Lang.ListTerm)t16).car;
-				t18 = ((TALNEDEX.Psharp.Lang.ListTerm)t16).cdr;
+				t18 = ((TALNEDEX.Psharp.Lang.ListTerm)t16).cdr.dereference();
 			} else if (t16.isVariable()) {
 				t17 = engine.makeVariable();
 				t18 = engine.makeVariable();

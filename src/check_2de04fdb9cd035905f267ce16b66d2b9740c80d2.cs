@@ -52,12 +52,12 @@ namespace TALNEDEX.Psharp.Predicates {
 			} else {
 				return engine.fail();
 			}
-			// The two [] checks require both the second and third arguments to be the empty list;
-			// otherwise this clause is skipped.
+			// The declarations must be [] and the registers [[], [], []], no arguments, variables or
+			// temporaries, the shape that the callers read; otherwise this clause is skipped.
 			if (!s2.unify(a2, engine.trail)) {
 				return engine.fail();
 			}
-			if (!s2.unify(a3, engine.trail)) {
+			if (!s6.unify(a3, engine.trail)) {
 				return engine.fail();
 			}
 			// The cut level is read before the tests so that the later cut commits this call
@@ -89,6 +89,7 @@ namespace TALNEDEX.Psharp.Predicates {
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm s2 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol("[]");
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm f3 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol("$CS", 1);
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm f5 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol("cs_code", 1);
+		internal static readonly TALNEDEX.Psharp.Lang.ListTerm s6 = new TALNEDEX.Psharp.Lang.ListTerm(s2, new TALNEDEX.Psharp.Lang.ListTerm(s2, new TALNEDEX.Psharp.Lang.ListTerm(s2, s2)));
 	}
 	internal sealed class dollar_compileClause_5_2 : dollar_compileClause_5 {
 		public override TALNEDEX.Psharp.Lang.Predicate exec() {

@@ -231,7 +231,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t2).car, engine.trail)) {
                     return engine.fail();
                 }
-                t5 = ((ListTerm)t2).cdr;
+                t5 = ((ListTerm)t2).cdr.dereference();
             }
             else if (t2.isVariable()) {
                 t5 = engine.makeVariable();
@@ -290,7 +290,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t1).car, engine.trail)) {
                     return engine.fail();
                 }
-                t3 = ((ListTerm)t1).cdr;
+                t3 = ((ListTerm)t1).cdr.dereference();
             }
             else if (t1.isVariable()) {
                 t3 = engine.makeVariable();
@@ -367,7 +367,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t1).car, engine.trail)) {
                     return engine.fail();
                 }
-                t3 = ((ListTerm)t1).cdr;
+                t3 = ((ListTerm)t1).cdr.dereference();
             }
             else if (t1.isVariable()) {
                 t3 = engine.makeVariable();
@@ -403,7 +403,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t2).car, engine.trail)) {
                     return engine.fail();
                 }
-                t6 = ((ListTerm)t2).cdr;
+                t6 = ((ListTerm)t2).cdr.dereference();
             }
             else if (t2.isVariable()) {
                 t6 = engine.makeVariable();
@@ -420,7 +420,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t6).car, engine.trail)) {
                     return engine.fail();
                 }
-                t7 = ((ListTerm)t6).cdr;
+                t7 = ((ListTerm)t6).cdr.dereference();
             }
             else if (t6.isVariable()) {
                 t7 = engine.makeVariable();
@@ -477,7 +477,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t1).car, engine.trail)) {
                     return engine.fail();
                 }
-                t3 = ((ListTerm)t1).cdr;
+                t3 = ((ListTerm)t1).cdr.dereference();
             }
             else if (t1.isVariable()) {
                 t3 = engine.makeVariable();
@@ -510,7 +510,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t2).car, engine.trail)) {
                     return engine.fail();
                 }
-                t6 = ((ListTerm)t2).cdr;
+                t6 = ((ListTerm)t2).cdr.dereference();
             }
             else if (t2.isVariable()) {
                 t6 = engine.makeVariable();
@@ -527,7 +527,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t6).car, engine.trail)) {
                     return engine.fail();
                 }
-                t7 = ((ListTerm)t6).cdr;
+                t7 = ((ListTerm)t6).cdr.dereference();
             }
             else if (t6.isVariable()) {
                 t7 = engine.makeVariable();
@@ -585,7 +585,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t1).car, engine.trail)) {
                     return engine.fail();
                 }
-                t3 = ((ListTerm)t1).cdr;
+                t3 = ((ListTerm)t1).cdr.dereference();
             }
             else if (t1.isVariable()) {
                 t3 = engine.makeVariable();
@@ -618,7 +618,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t2).car, engine.trail)) {
                     return engine.fail();
                 }
-                t6 = ((ListTerm)t2).cdr;
+                t6 = ((ListTerm)t2).cdr.dereference();
             }
             else if (t2.isVariable()) {
                 t6 = engine.makeVariable();
@@ -799,7 +799,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t1).car, engine.trail)) {
                     return engine.fail();
                 }
-                t3 = ((ListTerm)t1).cdr;
+                t3 = ((ListTerm)t1).cdr.dereference();
             }
             else if (t1.isVariable()) {
                 t3 = engine.makeVariable();
@@ -835,7 +835,7 @@ namespace TALNEDEX.Psharp.Predicates {
                 if (!s1.unify(((ListTerm)t2).car, engine.trail)) {
                     return engine.fail();
                 }
-                t5 = ((ListTerm)t2).cdr;
+                t5 = ((ListTerm)t2).cdr.dereference();
             }
             else if (t2.isVariable()) {
                 t5 = engine.makeVariable();

@@ -304,7 +304,7 @@ namespace TALNEDEX.Psharp.Predicates
                 if (!object.ReferenceEquals(f1, ((StructureTerm)T2).functor))
                 { return engine.fail(); }
                 Term[] T12 = ((StructureTerm)T2).args;
-                T4 = T12[0];
+                T4 = T12[0].dereference();
             }
             else if (T2.isVariable())
             {
@@ -321,7 +321,7 @@ namespace TALNEDEX.Psharp.Predicates
                 { return engine.fail(); }
                 Term[] T14 = ((StructureTerm)T4).args;
                 T5 = T14[0];
-                T6 = T14[1];
+                T6 = T14[1].dereference();
             }
             else if (T4.isVariable())
             {
@@ -450,7 +450,7 @@ namespace TALNEDEX.Psharp.Predicates
                 if (!object.ReferenceEquals(f1, ((StructureTerm)T2).functor))
                 { return engine.fail(); }
                 Term[] T12 = ((StructureTerm)T2).args;
-                T4 = T12[0];
+                T4 = T12[0].dereference();
             }
             else if (T2.isVariable())
             {

@@ -27,7 +27,7 @@ namespace TALNEDEX.Psharp.Predicates
                 { return engine.fail(); }
                 Term[] T12 = ((StructureTerm)T3).args;
                 T5 = T12[0];
-                T6 = T12[1];
+                T6 = T12[1].dereference();
             }
             else if (T3.isVariable())
             {

@@ -29,7 +29,7 @@ namespace TALNEDEX.Psharp.Predicates
                 { return engine.fail(); }
                 Term[] T15 = ((StructureTerm)T3).args;
                 T5 = T15[0];
-                T6 = T15[1];
+                T6 = T15[1].dereference();
             }
             else if (T3.isVariable())
             {

@@ -38,7 +38,7 @@ namespace TALNEDEX.Psharp.Predicates
                 if (!object.ReferenceEquals(f1, ((StructureTerm)T3).functor))
                 { return engine.fail(); }
                 Term[] T23 = ((StructureTerm)T3).args;
-                T5 = T23[0];
+                T5 = T23[0].dereference();
             }
             else if (T3.isVariable())
             {
@@ -56,7 +56,7 @@ namespace TALNEDEX.Psharp.Predicates
                 { return engine.fail(); }
                 Term[] T26 = ((StructureTerm)T5).args;
                 T6 = T26[0];
-                T7 = T26[1];
+                T7 = T26[1].dereference();
             }
             else if (T5.isVariable())
             {

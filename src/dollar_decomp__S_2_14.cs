@@ -37,7 +37,7 @@ namespace TALNEDEX.Psharp.Predicates
                 if (!object.ReferenceEquals(f1, ((StructureTerm)T3).functor))
                 { return engine.fail(); }
                 Term[] T24 = ((StructureTerm)T3).args;
-                T5 = T24[0];
+                T5 = T24[0].dereference();
             }
             else if (T3.isVariable())
             {
@@ -57,7 +57,7 @@ namespace TALNEDEX.Psharp.Predicates
                 { return engine.fail(); }
                 Term[] T27 = ((StructureTerm)T5).args;
                 T6 = T27[0];
-                T7 = T27[1];
+                T7 = T27[1].dereference();
             }
             else if (T5.isVariable())
             {

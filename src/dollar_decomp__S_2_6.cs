@@ -28,7 +28,7 @@ namespace TALNEDEX.Psharp.Predicates
                 { return engine.fail(); }
                 Term[] T11 = ((StructureTerm)T2).args;
                 T4 = T11[0];
-                T5 = T11[1];
+                T5 = T11[1].dereference();
             }
             else if (T2.isVariable())
             {

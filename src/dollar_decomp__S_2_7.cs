@@ -27,7 +27,7 @@ namespace TALNEDEX.Psharp.Predicates
                 { return engine.fail(); }
                 Term[] T12 = ((StructureTerm)T2).args;
                 T4 = T12[0];
-                T5 = T12[1];
+                T5 = T12[1].dereference();
             }
             else if (T2.isVariable())
             {

@@ -30,7 +30,7 @@ namespace TALNEDEX.Psharp.Predicates
                 { return engine.fail(); }
                 Term[] T14 = ((StructureTerm)T3).args;
                 T5 = T14[0];
-                T6 = T14[1];
+                T6 = T14[1].dereference();
             }
             else if (T3.isVariable())
             {

@@ -221,7 +221,7 @@ namespace TALNEDEX.Psharp.Predicates {
                     return engine.fail();
                 }
 
-                Lang.Term[] t485 = ((Lang.StructureTerm) a2).args; t_U = t485[0];
+                Lang.Term[] t485 = ((Lang.StructureTerm) a2).args; t_U = t485[0].dereference();
             }
             else if (a2.isVariable()) {
                 t_U = engine.makeVariable();
@@ -454,7 +454,7 @@ namespace TALNEDEX.Psharp.Predicates {
                     return engine.fail();
                 }
 
-                Lang.Term[] t514 = ((Lang.StructureTerm) a2).args; t_B = t514[0]; t_C = t514[1]; t_D = t514[2]; t_E = t514[3];
+                Lang.Term[] t514 = ((Lang.StructureTerm) a2).args; t_B = t514[0].dereference(); t_C = t514[1]; t_D = t514[2]; t_E = t514[3];
             }
             else if (a2.isVariable()) {
                 t_B = engine.makeVariable();

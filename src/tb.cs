@@ -359,7 +359,7 @@ namespace TALNEDEX.Psharp.Predicates
                     // already bound to any other first element fails here before the capital test
                     // runs.
                     if (!s1.unify(((ListTerm)x5).car, engine.trail)) return engine.fail();
-                    x8 = ((ListTerm)x5).cdr;
+                    x8 = ((ListTerm)x5).cdr.dereference();
                 }
                 else if (x5.isVariable())
                 {

@@ -72,11 +72,14 @@ namespace TALNEDEX.Psharp.Predicates
     /// call/1: runs true, a conjunction, or a goal whose clauses are in the clause database (each
     /// matching clause in turn, on backtracking). Any other goal is translated as compiled code is,
     /// by '$trans_body' and '$precompile_builtin', and each goal that comes out runs through the
-    /// class named after it by '$change_name'; a cut in the goal cuts back to the call.
+    /// class named after it by '$change_name'; a cut in the goal cuts back to the call, and one in
+    /// the body of a stored clause cuts the clauses after it.
     /// </summary>
     public class dollar_call_1 : Predicate
     {
         public Term arg1;
+        /// <summary>The level a cut cuts back to, when the goal is a part of a conjunction or a clause body.</summary>
+        internal Term level;
         public dollar_call_1(Term a1, Predicate cont) { arg1 = a1; this.cont = cont; }
         public dollar_call_1() { }
         public override void setArgument(Term[] args, Predicate cont) { arg1 = args[0]; this.cont = cont; }
@@ -86,16 +89,17 @@ namespace TALNEDEX.Psharp.Predicates
             Term goal = arg1.dereference();
             if (goal.isVariable()) return engine.fail();
             if (goal == SymbolTerm.makeSymbol("true")) return cont;
+            engine.setB0();
+            Term cut = level ?? new IntegerTerm(engine.getB0());
             if (goal is StructureTerm s && s.functor == SymbolTerm.makeSymbol(",", 2))
-                return new dollar_call_1(s.args[0], new dollar_call_1(s.args[1], cont));
+                return new dollar_call_1(s.args[0], new dollar_call_1(s.args[1], cont) { level = cut }) { level = cut };
             if (engine.clausesOf(goal).Length > 0)
             {
                 Term body = engine.makeVariable();
-                return new Clause_2(goal, body, new dollar_call_1(body, cont));
+                return new Clause_2(goal, body, new dollar_call_1(body, cont) { level = new IntegerTerm(engine.getB0()) });
             }
-            engine.setB0();
             Term goals = engine.makeVariable();
-            if (!Builtin.once(new dollar_transBody_4(goal, new IntegerTerm(engine.getB0()), goals, Builtin.nil, null), engine.output)) return engine.fail();
+            if (!Builtin.once(new dollar_transBody_4(goal, cut, goals, Builtin.nil, null), engine.output)) return engine.fail();
             Predicate code = cont;
             foreach (Term g in Enumerable.Reverse(Builtin.listItems(goals)))
             {

@@ -78,7 +78,7 @@ namespace TALNEDEX.Psharp.Predicates
         public override string ToString() { return "$nl(" + arg1 + ")"; }
     }
 
-    /// <summary>tab(S, N): N spaces.</summary>
+    /// <summary>tab(S, N): N spaces, none when N is not above 0.</summary>
     public class dollar_tab_2 : Predicate
     {
         public Term arg1;
@@ -91,7 +91,7 @@ namespace TALNEDEX.Psharp.Predicates
         {
             var s = engine.stream(arg1);
             if (s == null || !(arg2.dereference() is IntegerTerm n)) return engine.fail();
-            s.Write(new string(' ', n.value));
+            s.Write(new string(' ', System.Math.Max(0, n.value)));
             return cont;
         }
 

@@ -124,5 +124,21 @@ namespace TALNEDEX.Psharp.Tests
             Assert.False(engine.solve(new dollar_call_1(S("\\+", S("atom", A("a"))), null)));
             Assert.False(engine.solve(new dollar_call_1(S("undefined", A("a")), null)));
         }
+
+        [Fact]
+        public void ACutInACalledConjunctionOrAStoredBodyCutsBackToItsCall()
+        {
+            engine.addClause(S("c", A("a")));
+            engine.addClause(S("c", A("b")));
+            Assert.True(engine.solve(new dollar_call_1(S(",", S("c", X), A("!")), null)));
+            Assert.Equal("a", X.ToString());
+            Assert.False(engine.next());
+            engine.addClause(S(":-", S("max", X, Y, X), S(",", S(">=", X, Y), A("!"))));
+            engine.addClause(S("max", V(), Z, Z));
+            var m = V();
+            Assert.True(engine.solve(new dollar_call_1(S("max", I(5), I(3), m), null)));
+            Assert.Equal("5", m.ToString());
+            Assert.False(engine.next());
+        }
     }
 }

@@ -57,6 +57,23 @@ namespace TALNEDEX.Psharp.Tests
             Assert.Equal("[cs_code(return cont;)]", Compile(Clause(A("p"), S("$CS", A("return cont;")))).code);
         }
 
+        /// <summary>The instructions of a predicate's clauses, from '$compile_pred_with_res'; null when it fails.</summary>
+        string CompilePred(Term fn, params Term[] clauses)
+        {
+            var code = V();
+            string found = null;
+            engine.solve(new dollar_compilePredWithRes_4(L(clauses), fn, code, A("[]"), new Found(() => found = code.ToString())));
+            return found;
+        }
+
+        [Fact]
+        public void ACSClauseIsItsCodeAloneAsTheOnlyClauseOrOneOfMany()
+        {
+            Assert.Contains("exec_method(/(p,0),[[],[]],top,[cs_code(return cont;)])", CompilePred(S("/", A("p"), I(0)), Clause(A("p"), S("$CS", A("return cont;")))));
+            Assert.Contains("exec_method(/(q,1),[[],[]],1,[cs_code(return cont;)])",
+                CompilePred(S("/", A("q"), I(1)), Clause(S("q", A("a")), S("$CS", A("return cont;"))), Clause(S("q", V()), A("true"))));
+        }
+
         [Fact]
         public void CompileGroundDeclaresTheStaticTermsEachOnce()
         {
@@ -65,6 +82,9 @@ namespace TALNEDEX.Psharp.Tests
             Assert.True(engine.solve(new dollar_compileGround_4(alloc, info, decls, A("[]"), null)));
             Assert.Equal("[put_static_con(a,s(1)),put_static_func(/(f,1),f(2)),put_static_str_args([s(1)],h(3)),put_static_str(f(2),h(3),s(4))]", decls.ToString());
             Assert.Equal("s(1) s(1) s(4) [[],[],[]]", $"{r1} {r2} {r3} {info}");
+            Term args = V();
+            Assert.True(engine.solve(new dollar_append_3(L(args, V()), L(V()), info = V(), new dollar_compileGround_4(L(L(I(1)), L(), L(), L()), info, V(), A("[]"), null))));
+            Assert.Equal("[1]", args.ToString());
         }
 
         [Fact]
@@ -111,6 +131,8 @@ namespace TALNEDEX.Psharp.Tests
             engine.output = text;
             Assert.False(engine.solve(new dollar_compileClause_5(Clause(A("p"), I(3)), V(), V(), V(), A("[]"), null)));
             Assert.EndsWith("compilation of :-(p,3) failed", text.ToString().TrimEnd());
+            Assert.Null(CompilePred(S("/", A("p"), I(1)), S("p", A("a")), S("p", A("b"))));
+            Assert.EndsWith("compilation of p(a) failed", text.ToString().TrimEnd());
         }
     }
 }

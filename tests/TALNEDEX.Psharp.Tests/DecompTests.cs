@@ -10,11 +10,14 @@ namespace TALNEDEX.Psharp.Tests
     {
         readonly Prolog engine = new Prolog();
 
-        List<string> Resources(Term formula)
+        /// <summary>The resources of the formula, with the variable bound to the value first when there is one.</summary>
+        List<string> Resources(Term formula, VariableTerm bound = null, Term value = null)
         {
             var found = new List<string>();
             var r = V();
-            for (bool ok = engine.solve(new dollar_decomp__S_2(formula, r, null)); ok; ok = engine.next()) found.Add(r.ToString());
+            Predicate goal = new dollar_decomp__S_2(formula, r, null);
+            if (bound != null) goal = new dollar_unify_2(bound, value, goal);
+            for (bool ok = engine.solve(goal); ok; ok = engine.next()) found.Add(r.ToString());
             return found;
         }
 
@@ -65,6 +68,24 @@ namespace TALNEDEX.Psharp.Tests
             Assert.Equal(new[] { $"resource(q({x}),!(p({x},{y})),[{y}])" }, Resources(S("forall", S("\\", x, S("=>", S("p", x, y), S("q", x))))));
             Assert.Equal(new[] { $"resource(h({x},{y}),true,[{y}])" }, Resources(S("forall", S("\\", x, S("h", x, y)))));
             Assert.Equal(new[] { $"resource(h({y}),true,[{y}])" }, Resources(S("h", y)));
+        }
+
+        [Fact]
+        public void APartBoundThroughAVariableIsTakenApartAsThePartItself()
+        {
+            var outers = new (System.Func<Term, Term> outer, System.Func<Term, Term> part)[]
+            {
+                (x => S("-<>", A("a"), x), p => p), (x => S("=>", A("a"), x), p => p),
+                (x => S("forall", S("\\", V(), x)), p => p), (x => S("forall", x), p => S("\\", V(), p)),
+            };
+            foreach (var (outer, part) in outers)
+                foreach (var inner in new Term[] { S("-<>", A("b"), A("c")), S("=>", A("b"), A("c")), S("&", A("b"), A("c")), A("h") })
+                {
+                    var x = V();
+                    var direct = Resources(outer(part(inner)));
+                    Assert.NotEmpty(direct);
+                    Assert.Equal(direct, Resources(outer(x), x, part(inner)));
+                }
         }
 
         [Fact]

@@ -51,6 +51,20 @@ namespace TALNEDEX.Psharp.Tests
             Assert.Equal(expected, ChangeName(A(name)));
         }
 
+        [Theory]
+        [InlineData("B", "_B")]                 // clause 5
+        [InlineData("_b", "B")]                 // clause 6
+        [InlineData("_B", "__B")]               // clause 7
+        [InlineData("_1", "__1")]               // clause 8
+        [InlineData("_+", "__plus")]            // clause 9
+        [InlineData("__", "__underscore")]      // clause 11
+        public void CodeListsMadeByAppendAreReadThroughTheirBoundCells(string rest, string converted)
+        {
+            Term codes = V(), expected = V();
+            Assert.True(engine.solve(new dollar_append_3(Codes(rest), A("[]"), codes, new dollar_append_3(Codes(converted), A("[]"), expected,
+                new dollar_changeRestOfName_2(codes, expected, null)))));
+        }
+
         [Fact]
         public void ANumberPrintsTheErrorAndLeavesTheResultUnbound()
         {
@@ -68,6 +82,7 @@ namespace TALNEDEX.Psharp.Tests
             var codes = V();
             Assert.True(engine.solve(new dollar_changeRestOfFilename_2(Codes("fooBarBaz"), codes, null)));
             Assert.Equal(Codes("foo Bar Baz").ToString(), codes.ToString());
+            Assert.True(engine.solve(new dollar_append_3(Codes("foo Bar"), A("[]"), codes = V(), new dollar_changeRestOfFilename_2(Codes("fooBar"), codes, null))));
         }
 
         [Fact]

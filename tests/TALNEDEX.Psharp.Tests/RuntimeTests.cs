@@ -144,6 +144,7 @@ namespace TALNEDEX.Psharp.Tests
             engine.output = text;
             engine.solve(new Write_1(L(A("a"), V()), new dollar_tab_2(A("user_output"), I(2), new Write_2(A("user_output"), S("f", A("b")), new dollar_nl_0(null)))));
             Assert.Matches(@"^\[a,_\d+\]  f\(b\)\r?\n$", text.ToString());
+            Assert.True(engine.solve(new dollar_tab_2(A("user_output"), I(-1), null)));
         }
     }
 }

@@ -54,6 +54,19 @@ namespace TALNEDEX.Psharp.Tests
                 "}\n", Write(code));
         }
 
+        [Fact]
+        public void ANameBoundThroughAVariableIsWrittenAsTheNameItself()
+        {
+            Term Code(Term fn) => L(S(":", S("+", fn, A("top")), A("[]")),
+                S("exec_method", fn, L(L(R("a", 1)), L()), A("top"), L(S("unify", R("a", 1), R("a", 1)), S("execute", A("cont")))));
+            var direct = Write(Code(Fn("p", 1)));
+            var fn = V();
+            var text = new StringWriter();
+            engine.output = text;
+            Assert.True(engine.solve(new dollar_unify_2(fn, Fn("p", 1), new dollar_writeCs_2(A("user_output"), Code(fn), null))));
+            Assert.Equal(direct, text.ToString().Replace("\r\n", "\n"));
+        }
+
         public static TheoryData<Term, string> StaticDeclarations => new TheoryData<Term, string>
         {
             { S("put_static_con", A("a\"b"), R("s", 1)), "    internal static readonly SymbolTerm s1 = SymbolTerm.makeSymbol(\"a\\\"b\");\n" },
