@@ -107,10 +107,9 @@ namespace TALNEDEX.Psharp.Predicates {
 			if (!s1.unify(a1, engine.trail)) {
 				return engine.fail();
 			}
-			var t8 = new dollar_generateRootWithRes_4((TALNEDEX.Psharp.Lang.Term)s1, a2, a3, a4, cont);
+			var t8 = new dollar_generateRootWithRes_4(s1, a2, a3, a4, cont);
 			// The neck cut drops clauses 2 and 3 once the empty case has matched.
-			var t9 = new dollar_neckCut_0(t8);
-			return t9;
+			return new dollar_neckCut_0(t8);
 		}
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm s1 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol("[]");
 	}
@@ -144,8 +143,7 @@ namespace TALNEDEX.Psharp.Predicates {
 			// The root is generated first, and its output then feeds compileOnePred through t12.
 			// The root receives its own copy of [C] because it is a separate ListTerm.
 			var t7 = new dollar_generateRootWithRes_4(t14, a2, a3, t12, t9);
-			var t6 = new dollar_neckCut_0(t7);
-			return t6;
+			return new dollar_neckCut_0(t7);
 		}
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm s1 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol("[]");
 	}
@@ -161,9 +159,8 @@ namespace TALNEDEX.Psharp.Predicates {
 			var t7 = engine.makeVariable();
 			// The integer 1 is passed to compilePred0 as its third argument, which looks like the
 			// starting index for the clauses.
-			var t6 = new dollar_compilePred0_5(a1, a2, (TALNEDEX.Psharp.Lang.Term)s1, t7, a4, cont);
-			var t5 = new dollar_generateRootWithRes_4(a1, a2, a3, t7, t6);
-			return t5;
+			var t6 = new dollar_compilePred0_5(a1, a2, s1, t7, a4, cont);
+			return new dollar_generateRootWithRes_4(a1, a2, a3, t7, t6);
 		}
 		internal static readonly TALNEDEX.Psharp.Lang.IntegerTerm s1 = new TALNEDEX.Psharp.Lang.IntegerTerm(1);
 	}

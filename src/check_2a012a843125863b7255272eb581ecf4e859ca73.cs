@@ -82,8 +82,7 @@ namespace TALNEDEX.Psharp.Predicates {
 			}
 			var t7 = new dollar_unify_2(a4, a3, cont);
 			// The neck cut drops clause 2 once the empty case has matched.
-			var t8 = new dollar_neckCut_0(t7);
-			return t8;
+			return new dollar_neckCut_0(t7);
 		}
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm s1 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol("[]");
 	}
@@ -154,11 +153,10 @@ namespace TALNEDEX.Psharp.Predicates {
 			var t39 = new TALNEDEX.Psharp.Lang.ListTerm(t15, t41);
 			var t40 = new dollar_unify_2(t38, t39, cont);
 			var t36 = new dollar_genStaticTerms_5(t37, a1, t38, a3, a4, t40);
-			var t28 = new dollar_pickupGround_3(t35, t37, (TALNEDEX.Psharp.Lang.Term)s1, t36);
+			var t28 = new dollar_pickupGround_3(t35, t37, s1, t36);
 			// The first argument must be a four-item list; its last item is handed to
 			// pickupGround, which starts from [] and yields the list of static terms.
-			var t20 = new dollar_unify_2(a1, t27, t28);
-			return t20;
+			return new dollar_unify_2(a1, t27, t28);
 		}
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm s1 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol("[]");
 	}

@@ -45,8 +45,7 @@ namespace TALNEDEX.Psharp.Predicates {
 				var t15 = new TALNEDEX.Psharp.Lang.Term[2];
 				t15[0] = engine.makeVariable();
 				t15[1] = t12;
-				var t14 = t15;
-				if (!a1.unify(new TALNEDEX.Psharp.Lang.StructureTerm(f1, t14), engine.trail)) {
+				if (!a1.unify(new TALNEDEX.Psharp.Lang.StructureTerm(f1, t15), engine.trail)) {
 					return engine.fail();
 				}
 			} else {
@@ -66,24 +65,19 @@ namespace TALNEDEX.Psharp.Predicates {
 			var t16 = engine.makeVariable();
 			var t18 = new TALNEDEX.Psharp.Lang.Term[1];
 			t18[0] = t16;
-			var t17 = t18;
-			var t20 = new TALNEDEX.Psharp.Lang.StructureTerm(f3, t17);
-			var t19 = t20;
+			var t20 = new TALNEDEX.Psharp.Lang.StructureTerm(f3, t18);
 			var t22 = new TALNEDEX.Psharp.Lang.Term[1];
 			t22[0] = t16;
-			var t21 = t22;
-			var t24 = new TALNEDEX.Psharp.Lang.StructureTerm(f5, t21);
-			var t23 = t24;
-			var t25 = new _C_3(a4, t23, a5, cont);
+			var t24 = new TALNEDEX.Psharp.Lang.StructureTerm(f5, t22);
+			var t25 = new _C_3(a4, t24, a5, cont);
 			// The cut runs only after the body test succeeds, so a clause without a '$CS' body
 			// falls through to clause 2.
 			var t26 = new dollar_cut_1(t13, t25);
 			// The body must be nonvar and of the form '$CS'(X); that same X becomes cs_code(X) and
 			// is handed to _C_3 with the fourth and fifth arguments.
-			var t27 = new dollar_unify_2(t12, t19, t26);
+			var t27 = new dollar_unify_2(t12, t20, t26);
 			var t28 = new dollar_nonvar_1(t12, t27);
-			var t29 = new dollar_getLevel_1(t13, t28);
-			return t29;
+			return new dollar_getLevel_1(t13, t28);
 		}
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm f1 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol(":-", 2);
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm s2 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol("[]");
@@ -114,8 +108,7 @@ namespace TALNEDEX.Psharp.Predicates {
 				var t19 = new TALNEDEX.Psharp.Lang.Term[2];
 				t19[0] = t15;
 				t19[1] = t17;
-				var t18 = t19;
-				if (!a1.unify(new TALNEDEX.Psharp.Lang.StructureTerm(f1, t18), engine.trail)) {
+				if (!a1.unify(new TALNEDEX.Psharp.Lang.StructureTerm(f1, t19), engine.trail)) {
 					return engine.fail();
 				}
 			} else {
@@ -127,26 +120,23 @@ namespace TALNEDEX.Psharp.Predicates {
 			var t22 = new TALNEDEX.Psharp.Lang.Term[2];
 			t22[0] = t15;
 			t22[1] = t17;
-			var t21 = t22;
-			var t23 = new TALNEDEX.Psharp.Lang.StructureTerm(f1, t21);
+			var t23 = new TALNEDEX.Psharp.Lang.StructureTerm(f1, t22);
 			var t24 = engine.makeVariable();
 			var t25 = engine.makeVariable();
 			var t27 = new TALNEDEX.Psharp.Lang.Term[2];
 			t27[0] = t24;
 			t27[1] = t25;
-			var t26 = t27;
-			var t28 = new TALNEDEX.Psharp.Lang.StructureTerm(f1, t26);
+			var t28 = new TALNEDEX.Psharp.Lang.StructureTerm(f1, t27);
 			var t29 = engine.makeVariable();
 			var t30 = engine.makeVariable();
 			// The cut comes last, so a failure in any stage backtracks into clause 3 and gets
 			// reported.
 			var t31 = new dollar_cut_1(t16, cont);
-			var t32 = new dollar_compileGround_4(t30, a3, a2, (TALNEDEX.Psharp.Lang.Term)s4, t31);
+			var t32 = new dollar_compileGround_4(t30, a3, a2, s4, t31);
 			var t33 = new dollar_compileChunks_4(t29, t30, a4, a5, t32);
 			var t34 = new dollar_precompile_3(t24, t25, t29, t33);
 			var t35 = new dollar_transform_2(t23, t28, t34);
-			var t36 = new dollar_getLevel_1(t16, t35);
-			return t36;
+			return new dollar_getLevel_1(t16, t35);
 		}
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm f1 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol(":-", 2);
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm s4 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol("[]");
@@ -167,8 +157,7 @@ namespace TALNEDEX.Psharp.Predicates {
 			// is never reached and this clause always fails after printing.
 			var t13 = new dollar_unify_2(a5, a4, cont);
 			var t14 = new dollar_fail_0(t13);
-			var t15 = new dollar_message_1(t12, t14);
-			return t15;
+			return new dollar_message_1(t12, t14);
 		}
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm s1 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol("compilation");
 		internal static readonly TALNEDEX.Psharp.Lang.SymbolTerm s2 = TALNEDEX.Psharp.Lang.SymbolTerm.makeSymbol("of");

@@ -140,8 +140,7 @@ namespace TALNEDEX.Psharp.Predicates {
             Predicate p4 = new dollar_changeRestOfName_2(t4, t5, cont);
             Predicate p3 = new dollar_cut_1(t6, p4);
             Predicate p2 = new dollar_islower_1(t3, p3);
-            Predicate p1 = new dollar_getLevel_1(t6, p2);
-            return p1;
+            return new dollar_getLevel_1(t6, p2);
         }
     }
 
@@ -191,8 +190,7 @@ namespace TALNEDEX.Psharp.Predicates {
             Predicate p4 = new dollar_changeRestOfName_2(t4, t5, cont);
             Predicate p3 = new dollar_cut_1(t6, p4);
             Predicate p2 = new dollar_isdigit_1(t3, p3);
-            Predicate p1 = new dollar_getLevel_1(t6, p2);
-            return p1;
+            return new dollar_getLevel_1(t6, p2);
         }
     }
 
@@ -266,8 +264,7 @@ namespace TALNEDEX.Psharp.Predicates {
             Predicate p4 = new dollar_changeRestOfName_2(t4, t6, cont);
             Predicate p3 = new dollar_cut_1(t7, p4);
             Predicate p2 = new dollar_isupper_1(t3, p3);
-            Predicate p1 = new dollar_getLevel_1(t7, p2);
-            return p1;
+            return new dollar_getLevel_1(t7, p2);
         }
     }
 
@@ -345,8 +342,7 @@ namespace TALNEDEX.Psharp.Predicates {
             // The test is applied to the input character t4, not the output t6. A bound output
             // character is checked only through the unification inside the conversion goal.
             Predicate p2 = new dollar_islower_1(t4, p3);
-            Predicate p1 = new dollar_getLevel_1(t8, p2);
-            return p1;
+            return new dollar_getLevel_1(t8, p2);
         }
     }
 
@@ -560,8 +556,7 @@ namespace TALNEDEX.Psharp.Predicates {
             Predicate p5 = new dollar_changeRestOfName_2(t5, t8, cont);
             Predicate p4 = new dollar_cut_1(t9, p5);
             Predicate p3 = new dollar_isdigit_1(t4, p4);
-            Predicate p2 = new dollar_getLevel_1(t9, p3);
-            return p2;
+            return new dollar_getLevel_1(t9, p3);
         }
     }
 
@@ -665,8 +660,7 @@ namespace TALNEDEX.Psharp.Predicates {
             Predicate p5 = new dollar_cut_1(t8, p6);
             Predicate p4 = new dollar_replacement_2(t9, t11, p5);
             Predicate p3 = new Name_2(t9, t10, p4);
-            Predicate p2 = new dollar_getLevel_1(t8, p3);
-            return p2;
+            return new dollar_getLevel_1(t8, p3);
         }
     }
 
@@ -732,8 +726,7 @@ namespace TALNEDEX.Psharp.Predicates {
             Predicate p5 = new dollar_cut_1(t6, p6);
             Predicate p4 = new dollar_replacement_2(t7, t9, p5);
             Predicate p3 = new Name_2(t7, t8, p4);
-            Predicate p2 = new dollar_getLevel_1(t6, p3);
-            return p2;
+            return new dollar_getLevel_1(t6, p3);
         }
     }
 

@@ -53,22 +53,16 @@ namespace TALNEDEX.Psharp.Predicates {
 			var t46 = engine.makeVariable();
 			var t56 = new TALNEDEX.Psharp.Lang.Term[1];
 			t56[0] = t46;
-			var t55 = t56;
-			var t59 = new TALNEDEX.Psharp.Lang.StructureTerm(f2, t55);
-			var t58 = t59;
+			var t59 = new TALNEDEX.Psharp.Lang.StructureTerm(f2, t56);
 			var t52 = engine.makeVariable();
 			var t67 = new TALNEDEX.Psharp.Lang.Term[2];
 			t67[0] = a2;
 			t67[1] = s6;
-			var t64 = t67;
-			var t76 = new TALNEDEX.Psharp.Lang.StructureTerm(f5, t64);
-			var t73 = t76;
+			var t76 = new TALNEDEX.Psharp.Lang.StructureTerm(f5, t67);
 			var t81 = new TALNEDEX.Psharp.Lang.Term[2];
-			t81[0] = t73;
+			t81[0] = t76;
 			t81[1] = s1;
-			var t78 = t81;
-			var t57 = new TALNEDEX.Psharp.Lang.StructureTerm(f4, t78);
-			var t54 = t57;
+			var t57 = new TALNEDEX.Psharp.Lang.StructureTerm(f4, t81);
 			var t48 = engine.makeVariable();
 			var t50 = engine.makeVariable();
 			var t51 = engine.makeVariable();
@@ -84,9 +78,7 @@ namespace TALNEDEX.Psharp.Predicates {
 			t69[1] = t66;
 			t69[2] = s6;
 			t69[3] = t61;
-			var t63 = t69;
-			var t53 = new TALNEDEX.Psharp.Lang.StructureTerm(f9, t63);
-			var t47 = t53;
+			var t53 = new TALNEDEX.Psharp.Lang.StructureTerm(f9, t69);
 			var t62 = engine.makeVariable();
 			var t74 = new TALNEDEX.Psharp.Lang.ListTerm(t75, s1);
 			var t71 = new TALNEDEX.Psharp.Lang.ListTerm(engine.makeVariable(), t74);
@@ -97,19 +89,18 @@ namespace TALNEDEX.Psharp.Predicates {
 			var t45 = new dollar_gatherStaticResPred_2(t61, t49, t70);
 			// The clause is compiled into an exec_method at the top level for the second argument;
 			// the fifth argument of compileClause is [].
-			var t44 = new dollar_compileClause_5(t6, t51, t62, t61, (TALNEDEX.Psharp.Lang.Term)s1, t45);
-			var t43 = new _C_3(t60, t47, a4, t44);
+			var t44 = new dollar_compileClause_5(t6, t51, t62, t61, s1, t45);
+			var t43 = new _C_3(t60, t53, a4, t44);
 			var t42 = new _C_3(t50, t51, t60, t43);
 			var t41 = new _C_3(t48, t49, t50, t42);
-			var t40 = new _C_3(t52, t54, t48, t41);
+			var t40 = new _C_3(t52, t57, t48, t41);
 			// The _C_3 calls form a chain in which each step's output is the next step's input;
 			// the order of the difference lists decides where comment, the ':'(+(Name, top), [])
 			// marker and the method appear in the result.
-			var t39 = new _C_3(a3, t58, t52, t40);
+			var t39 = new _C_3(a3, t59, t52, t40);
 			// The clause is copied before anything else, so that emitting comment(Copy) cannot
 			// bind variables in the clause that is about to be compiled.
-			var t38 = new dollar_copyTerm_2(t6, t46, t39);
-			return t38;
+			return new dollar_copyTerm_2(t6, t46, t39);
 		}
 		/// <exclude/>
 		public override int arity() {

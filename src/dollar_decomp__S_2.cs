@@ -488,7 +488,7 @@ namespace TALNEDEX.Psharp.Predicates
             Predicate T17 = new dollar_unify_2(T3, new StructureTerm(f5, T16), cont);
             Predicate T18 = new dollar_deleteForallVars_3(T9, T10, T11, T17);
             Predicate T19 = new dollar_forallVars_3(T5, T10,
-                (Term)s3, T18);
+                s3, T18);
             Predicate T20 = new dollar_freeVariables_2(T8, T9, T19);
             Predicate T21 = new dollar_cut_1(T7, T20);
             // A body under the quantifier, such as B -<> H, is no head, so clauses 12 and 14

@@ -34,8 +34,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T5 = engine.makeVariable();
                 T6 = engine.makeVariable();
                 Term[] T14 = { T5, T6 };
-                Term[] T13 = T14;
-                if (!(T3.unify(new StructureTerm(f1, T13), engine.trail)))
+                if (!(T3.unify(new StructureTerm(f1, T14), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -54,8 +53,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T7 = engine.makeVariable();
                 T8 = engine.makeVariable();
                 Term[] T17 = { T7, T8 };
-                Term[] T16 = T17;
-                if (!(T6.unify(new StructureTerm(f2, T16), engine.trail)))
+                if (!(T6.unify(new StructureTerm(f2, T17), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -63,14 +61,11 @@ namespace TALNEDEX.Psharp.Predicates
             // The same A term is shared, not copied, by both branches, so a binding made through
             // one branch is seen by the other.
             Term[] T18 = { T5, T7 };
-            Term[] T19 = T18;
-            T9 = new StructureTerm(f1, T19);
+            T9 = new StructureTerm(f1, T18);
             Term[] T20 = { T5, T8 };
-            Term[] T21 = T20;
-            T10 = new StructureTerm(f1, T21);
+            T10 = new StructureTerm(f1, T20);
             Term[] T22 = { T9, T10 };
-            Term[] T23 = T22;
-            T24 = new StructureTerm(f2, T23);
+            T24 = new StructureTerm(f2, T22);
             // The resulting & term is decomposed again, which splits it through whatever clause
             // handles choice.
             T11 = new dollar_decomp__S_2(T24, T4, cont);

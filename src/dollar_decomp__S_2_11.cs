@@ -36,8 +36,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T5 = engine.makeVariable();
                 T6 = engine.makeVariable();
                 Term[] T17 = { T5, T6 };
-                Term[] T16 = T17;
-                if (!(T3.unify(new StructureTerm(f1, T16), engine.trail)))
+                if (!(T3.unify(new StructureTerm(f1, T17), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -55,8 +54,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T7 = engine.makeVariable();
                 T8 = engine.makeVariable();
                 Term[] T20 = { T7, T8 };
-                Term[] T19 = T20;
-                if (!(T6.unify(new StructureTerm(f2, T19), engine.trail)))
+                if (!(T6.unify(new StructureTerm(f2, T20), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -64,22 +62,17 @@ namespace TALNEDEX.Psharp.Predicates
             // Two separate bang structures are built over the same A, one per branch; both share
             // the A term itself.
             Term[] T21 = { T5 };
-            Term[] T22 = T21;
-            T10 = new StructureTerm(f4, T22);
+            T10 = new StructureTerm(f4, T21);
             Term[] T23 = { T10, T7 };
-            Term[] T24 = T23;
-            T9 = new StructureTerm(f3, T24);
+            T9 = new StructureTerm(f3, T23);
             Term[] T25 = { T5 };
-            Term[] T26 = T25;
-            T12 = new StructureTerm(f4, T26);
+            T12 = new StructureTerm(f4, T25);
             Term[] T27 = { T12, T8 };
-            Term[] T28 = T27;
-            T11 = new StructureTerm(f3, T28);
+            T11 = new StructureTerm(f3, T27);
             Term[] T29 = { T9, T11 };
-            Term[] T30 = T29;
             // The choice stays outermost so the next decomposition can split it into the two
             // branches.
-            T13 = new StructureTerm(f2, T30);
+            T13 = new StructureTerm(f2, T29);
             T14 = new dollar_decomp__S_2(T13, T4, cont);
             // Committing first keeps this rewrite from being combined with another clause's
             // reading of the same formula.

@@ -44,8 +44,7 @@ namespace TALNEDEX.Psharp.Predicates
             {
                 T5 = engine.makeVariable();
                 Term[] T25 = { T5 };
-                Term[] T24 = T25;
-                if (!(T3.unify(new StructureTerm(f1, T24), engine.trail)))
+                if (!(T3.unify(new StructureTerm(f1, T25), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -63,8 +62,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T6 = engine.makeVariable();
                 T7 = engine.makeVariable();
                 Term[] T28 = { T6, T7 };
-                Term[] T27 = T28;
-                if (!(T5.unify(new StructureTerm(f2, T27), engine.trail)))
+                if (!(T5.unify(new StructureTerm(f2, T28), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -82,8 +80,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T8 = engine.makeVariable();
                 T9 = engine.makeVariable();
                 Term[] T31 = { T8, T9 };
-                Term[] T30 = T31;
-                if (!(T7.unify(new StructureTerm(f3, T30), engine.trail)))
+                if (!(T7.unify(new StructureTerm(f3, T31), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -99,15 +96,14 @@ namespace TALNEDEX.Psharp.Predicates
             T14 = engine.makeVariable();
             T15 = engine.makeVariable();
             Term[] T32 = { T9, T8, T15 };
-            Term[] T33 = T32;
-            T16 = new StructureTerm(f5, T33);
+            T16 = new StructureTerm(f5, T32);
             T17 = new dollar_unify_2(T4, T16, cont);
             // Quantified variables gathered from the lambda are removed from the free-variable
             // list; the result, T15, is the third resource argument.
             T18 = new dollar_deleteForallVars_3(T13, T14, T15, T17);
             // Collection of quantified variables starts with an empty list as its accumulator.
             T19 = new dollar_forallVars_3(T6, T14,
-                (Term)s4, T18);
+                s4, T18);
             T20 = new dollar_freeVariables_2(T11, T13, T19);
             T21 = new dollar_cut_1(T10, T20);
             // The head must be an acceptable resource head before anything is stored; otherwise

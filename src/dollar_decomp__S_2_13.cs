@@ -37,8 +37,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T5 = engine.makeVariable();
                 T6 = engine.makeVariable();
                 Term[] T18 = { T5, T6 };
-                Term[] T17 = T18;
-                if (!(T3.unify(new StructureTerm(f1, T17), engine.trail)))
+                if (!(T3.unify(new StructureTerm(f1, T18), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -52,8 +51,7 @@ namespace TALNEDEX.Psharp.Predicates
             // Argument order puts the head first and the body second, reverse of the source
             // implication.
             Term[] T19 = { T6, T5, T10 };
-            Term[] T20 = T19;
-            T11 = new StructureTerm(f3, T20);
+            T11 = new StructureTerm(f3, T19);
             T12 = new dollar_unify_2(T4, T11, cont);
             T13 = new dollar_freeVariables_2(T8, T10, T12);
             T14 = new dollar_cut_1(T7, T13);

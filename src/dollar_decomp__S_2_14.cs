@@ -43,8 +43,7 @@ namespace TALNEDEX.Psharp.Predicates
             {
                 T5 = engine.makeVariable();
                 Term[] T26 = { T5 };
-                Term[] T25 = T26;
-                if (!(T3.unify(new StructureTerm(f1, T25), engine.trail)))
+                if (!(T3.unify(new StructureTerm(f1, T26), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -64,8 +63,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T6 = engine.makeVariable();
                 T7 = engine.makeVariable();
                 Term[] T29 = { T6, T7 };
-                Term[] T28 = T29;
-                if (!(T5.unify(new StructureTerm(f2, T28), engine.trail)))
+                if (!(T5.unify(new StructureTerm(f2, T29), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -83,8 +81,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T8 = engine.makeVariable();
                 T9 = engine.makeVariable();
                 Term[] T32 = { T8, T9 };
-                Term[] T31 = T32;
-                if (!(T7.unify(new StructureTerm(f3, T31), engine.trail)))
+                if (!(T7.unify(new StructureTerm(f3, T32), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -102,18 +99,16 @@ namespace TALNEDEX.Psharp.Predicates
             // The body is stored as !A so the antecedent can be used any number of times, matching
             // =>.
             Term[] T33 = { T8 };
-            Term[] T34 = T33;
-            T16 = new StructureTerm(f6, T34);
+            T16 = new StructureTerm(f6, T33);
             Term[] T35 = { T9, T16, T15 };
-            Term[] T36 = T35;
-            T17 = new StructureTerm(f5, T36);
+            T17 = new StructureTerm(f5, T35);
             T18 = new dollar_unify_2(T4, T17, cont);
             // Quantified variables listed in T14 are removed from T13 to give T15, the stored
             // variable list.
             T19 = new dollar_deleteForallVars_3(T13, T14, T15, T18);
             // The collection of quantified variables begins from an empty list.
             T20 = new dollar_forallVars_3(T6, T14,
-                (Term)s4, T19);
+                s4, T19);
             T21 = new dollar_freeVariables_2(T11, T13, T20);
             T22 = new dollar_cut_1(T10, T21);
             T23 = new dollar_resourceHead_1(T9, T22);

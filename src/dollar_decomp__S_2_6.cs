@@ -35,8 +35,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T4 = engine.makeVariable();
                 T5 = engine.makeVariable();
                 Term[] T13 = { T4, T5 };
-                Term[] T12 = T13;
-                if (!(T2.unify(new StructureTerm(f1, T12), engine.trail)))
+                if (!(T2.unify(new StructureTerm(f1, T13), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -56,18 +55,15 @@ namespace TALNEDEX.Psharp.Predicates
                 T6 = engine.makeVariable();
                 T7 = engine.makeVariable();
                 Term[] T16 = { T6, T7 };
-                Term[] T15 = T16;
-                if (!(T5.unify(new StructureTerm(f1, T15), engine.trail)))
+                if (!(T5.unify(new StructureTerm(f1, T16), engine.trail)))
                 { return engine.fail(); }
             }
             else
             { return engine.fail(); }
             Term[] T17 = { T4, T6 };
-            Term[] T18 = T17;
-            T9 = new StructureTerm(f2, T18);
+            T9 = new StructureTerm(f2, T17);
             Term[] T19 = { T9, T7 };
-            Term[] T20 = T19;
-            T8 = new StructureTerm(f1, T20);
+            T8 = new StructureTerm(f1, T19);
             // The rewritten formula is decomposed again with the same output argument, so nested
             // currying unfolds one level per pass.
             T10 = new dollar_decomp__S_2(T8, T3, cont);

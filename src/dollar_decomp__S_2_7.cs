@@ -34,8 +34,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T4 = engine.makeVariable();
                 T5 = engine.makeVariable();
                 Term[] T14 = { T4, T5 };
-                Term[] T13 = T14;
-                if (!(T2.unify(new StructureTerm(f1, T13), engine.trail)))
+                if (!(T2.unify(new StructureTerm(f1, T14), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -55,8 +54,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T6 = engine.makeVariable();
                 T7 = engine.makeVariable();
                 Term[] T17 = { T6, T7 };
-                Term[] T16 = T17;
-                if (!(T5.unify(new StructureTerm(f2, T16), engine.trail)))
+                if (!(T5.unify(new StructureTerm(f2, T17), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -64,14 +62,11 @@ namespace TALNEDEX.Psharp.Predicates
             // Wrapping A in the bang marks it reusable, which keeps the meaning of => once it is
             // merged into a linear antecedent.
             Term[] T18 = { T4 };
-            Term[] T19 = T18;
-            T9 = new StructureTerm(f4, T19);
+            T9 = new StructureTerm(f4, T18);
             Term[] T20 = { T9, T6 };
-            Term[] T21 = T20;
-            T8 = new StructureTerm(f3, T21);
+            T8 = new StructureTerm(f3, T20);
             Term[] T22 = { T8, T7 };
-            Term[] T23 = T22;
-            T10 = new StructureTerm(f2, T23);
+            T10 = new StructureTerm(f2, T22);
             T11 = new dollar_decomp__S_2(T10, T3, cont);
             // Committing before the recursive decomposition keeps alternative clauses from
             // producing a second resource for one formula.

@@ -37,8 +37,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T5 = engine.makeVariable();
                 T6 = engine.makeVariable();
                 Term[] T16 = { T5, T6 };
-                Term[] T15 = T16;
-                if (!(T3.unify(new StructureTerm(f1, T15), engine.trail)))
+                if (!(T3.unify(new StructureTerm(f1, T16), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -56,8 +55,7 @@ namespace TALNEDEX.Psharp.Predicates
                 T7 = engine.makeVariable();
                 T8 = engine.makeVariable();
                 Term[] T19 = { T7, T8 };
-                Term[] T18 = T19;
-                if (!(T6.unify(new StructureTerm(f1, T18), engine.trail)))
+                if (!(T6.unify(new StructureTerm(f1, T19), engine.trail)))
                 { return engine.fail(); }
             }
             else
@@ -65,18 +63,14 @@ namespace TALNEDEX.Psharp.Predicates
             // Both antecedents are banged separately before joining with a comma, so each stays
             // reusable after conversion to a resource implication.
             Term[] T20 = { T5 };
-            Term[] T21 = T20;
-            T9 = new StructureTerm(f4, T21);
+            T9 = new StructureTerm(f4, T20);
             Term[] T22 = { T7 };
-            Term[] T23 = T22;
-            T10 = new StructureTerm(f4, T23);
+            T10 = new StructureTerm(f4, T22);
             Term[] T24 = { T9, T10 };
-            Term[] T25 = T24;
             // Order is kept: !A comes before !B, matching the order of the original antecedents.
-            T12 = new StructureTerm(f3, T25);
+            T12 = new StructureTerm(f3, T24);
             Term[] T26 = { T12, T8 };
-            Term[] T27 = T26;
-            T11 = new StructureTerm(f2, T27);
+            T11 = new StructureTerm(f2, T26);
             T13 = new dollar_decomp__S_2(T11, T4, cont);
             // Recursion runs after the commit, so C is decomposed further if it is itself an
             // implication.
