@@ -1,7 +1,4 @@
-using System;
-using TALNEDEX.Psharp;
 using TALNEDEX.Psharp.Lang;
-using TALNEDEX.Psharp.Predicates;
 
 namespace TALNEDEX.Psharp.Predicates
 {

@@ -1,4 +1,3 @@
-using TALNEDEX.Psharp;
 using TALNEDEX.Psharp.Lang;
 
 namespace TALNEDEX.Psharp.Predicates {

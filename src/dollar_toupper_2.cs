@@ -1,5 +1,3 @@
-using System;
-using System.Reflection.Emit;
 using TALNEDEX.Psharp.Lang;
 namespace TALNEDEX.Psharp.Predicates
 {

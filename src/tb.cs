@@ -2,10 +2,6 @@ namespace TALNEDEX.Psharp.Predicates
 {
     using TALNEDEX.Psharp.Lang;
 
-
-    //[Sec: 212.4]
-
-    //[SEC: 426]
     internal sealed class dollar_changeName_2_1 : dollar_changeName_2
     {
         public override Predicate exec()
@@ -49,7 +45,6 @@ namespace TALNEDEX.Psharp.Predicates
         }
     }
     
-    //[SEC: 427]
     internal sealed class dollar_changeName_2_2 : dollar_changeName_2
     {
         // s1: Invalid Input!, Can not rename
@@ -75,8 +70,6 @@ namespace TALNEDEX.Psharp.Predicates
         }
     }
     
-    //[SEC: 428]
-    //[SEC: 429]
     public class dollar_changeName0_2 : Predicate
     {
         #region Fields
@@ -136,7 +129,6 @@ namespace TALNEDEX.Psharp.Predicates
         }
 
 
-       // [SEC: 431]
         public override int arity() { return 2; }
 
         public override string ToString()
@@ -146,8 +138,6 @@ namespace TALNEDEX.Psharp.Predicates
         }
     }
     
-    //[SEC: 432]
-    //[SEC: 433]
 
     public class dollar_changeRestOfFilename_2 : Predicate
     {
@@ -227,7 +217,6 @@ namespace TALNEDEX.Psharp.Predicates
 
 
 
-    // [SEC: 434]
     internal sealed class dollar_changeRestOfFilename_2_var : dollar_changeRestOfFilename_2
     {
         internal static readonly Predicate dollar_changeRestOfFilename_2_var_1 = 
@@ -266,7 +255,6 @@ namespace TALNEDEX.Psharp.Predicates
     }
         
         
-    // [SEC: 435]
     internal sealed class dollar_changeRestOfFilename_2_lis : dollar_changeRestOfFilename_2
     {
         internal static readonly Predicate dollar_changeRestOfFilename_2_lis_1 = 
@@ -293,7 +281,6 @@ namespace TALNEDEX.Psharp.Predicates
     }
         
         
-    // [SEC: 436]
     // Example: '$change_rest_of_filename'([], []).
 
     internal sealed class dollar_changeRestOfFilename_2_1 : dollar_changeRestOfFilename_2
@@ -317,7 +304,6 @@ namespace TALNEDEX.Psharp.Predicates
     }
 
 
-    // [SEC: 437]
     // Example: '$change_rest_of_filename'([A|B], [32,A|C]) :-
     //                 '$get_level'(D),
     //                 '$isupper'(A),
@@ -401,7 +387,6 @@ namespace TALNEDEX.Psharp.Predicates
     }
 
 
-    // [SEC: 438]
     // Example: '$change_rest_of_filename'([A|B], [A|C]) :-
     //                 '$change_rest_of_filename'(B, C).
 
@@ -456,8 +441,6 @@ namespace TALNEDEX.Psharp.Predicates
     }
  
     
-    //[SEC: 439]
-    //[SEC: 440]
 
     public class dollar_changeRestOfName_2 : Predicate
     {
@@ -542,7 +525,6 @@ namespace TALNEDEX.Psharp.Predicates
     }
 
 
-    // [SEC: 443]
     internal sealed class dollar_changeRestOfName_2_var : dollar_changeRestOfName_2
     {
         internal static readonly Predicate dollar_changeRestOfName_2_var_1 = 
@@ -688,7 +670,6 @@ namespace TALNEDEX.Psharp.Predicates
 
 
 
-    // [SEC: 445]
 
     internal sealed class dollar_changeRestOfName_2_lis : dollar_changeRestOfName_2
     {
@@ -820,7 +801,6 @@ namespace TALNEDEX.Psharp.Predicates
     }
 
 
-    // [SEC: 446]
     // Example: '$change_rest_of_name'([],[]).
 
     internal sealed class dollar_changeRestOfName_2_1 : dollar_changeRestOfName_2
