@@ -535,4 +535,56 @@ namespace TALNEDEX.Psharp.Predicates
             return replace(s1, s2);
         }
     }
+
+    /// <summary>
+    /// One clause of dollar_replacement_2: the first argument must unify with the atom "$" and the
+    /// second with the fixed code list built in s15, else the call fails.
+    /// </summary>
+    internal sealed class dollar_replacement_2_21 : dollar_replacement_2
+    {
+        public override Predicate exec()
+        {
+            Term x1 = engine.aregs[1].dereference();
+            Term x2 = engine.aregs[2].dereference();
+            cont = engine.cont;
+            // Unification binds any unbound variable through the trail, so a failure here lets
+            // backtracking undo partial bindings.
+            if (!s1.unify(x1, engine.trail))
+            {
+                return engine.fail();
+            }
+
+            if (!s15.unify(x2, engine.trail))
+            {
+                return engine.fail();
+            }
+
+            // No body goals, so success hands control straight to the saved continuation.
+            return cont;
+        }
+
+        internal static readonly SymbolTerm s1 = SymbolTerm.makeSymbol("$");
+        internal static readonly IntegerTerm s2 = new IntegerTerm(100);
+        internal static readonly IntegerTerm s3 = new IntegerTerm(111);
+        internal static readonly IntegerTerm s4 = new IntegerTerm(108);
+        internal static readonly IntegerTerm s5 = new IntegerTerm(97);
+        internal static readonly IntegerTerm s6 = new IntegerTerm(114);
+        internal static readonly IntegerTerm s7 = new IntegerTerm(95);
+        internal static readonly SymbolTerm s8 = SymbolTerm.makeSymbol("[]");
+        /// <summary>
+        /// The code list is built tail first: s9 is [95], and each next ListTerm prepends one code,
+        /// ending at s15.
+        /// </summary>
+        internal static readonly ListTerm s9 = new ListTerm(s7, s8);
+        internal static readonly ListTerm s10 = new ListTerm(s6, s9);
+        internal static readonly ListTerm s11 = new ListTerm(s5, s10);
+        internal static readonly ListTerm s12 = new ListTerm(s4, s11);
+        internal static readonly ListTerm s13 = new ListTerm(s4, s12);
+        internal static readonly ListTerm s14 = new ListTerm(s3, s13);
+        /// <summary>
+        /// s15 is the seven-element list [100,111,108,108,97,114,95]; s4 appears twice because the
+        /// code 108 repeats.
+        /// </summary>
+        internal static readonly ListTerm s15 = new ListTerm(s2, s14);
+    }
 }
