@@ -230,11 +230,11 @@ namespace TALNEDEX.Psharp.Predicates
 
         /*
         $select_type([A|B], C, D, [D|E]) :-
-                  '$getLevel' ( F ),
-                  '$matchType' ( A, C ),
-                  '!' ( F ),
-                  is ( G, D+1 ),
-                  $selectType ( B, C, G, E ).
+                  '$get_level'(F),
+                  '$match_type'(A, C),
+                  '$cut'(F),
+                  G is D+1,
+                  '$select_type'(B, C, G, E).
         */
 
         internal static readonly IntegerTerm s1 = new IntegerTerm(1);
@@ -279,8 +279,8 @@ namespace TALNEDEX.Psharp.Predicates
 
         /*
         $select_type([_|A], B, C, D) :-
-                  is ( E, C+1 ),
-                  $selectType ( A, B, E, D ).
+                  E is C+1,
+                  '$select_type'(A, B, E, D).
         */
 
         internal static readonly IntegerTerm s1 = new IntegerTerm(1);
